@@ -37,8 +37,6 @@ namespace ObbeTix
             // ListViewEx 
             // 
             this.DoubleBuffered = true;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6.0F, 12.0F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Size = new System.Drawing.Size(312, 240);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ListViewEx_MouseMove);
             this.MouseLeave += new System.EventHandler(this.ListViewEx_MouseLeave);
