@@ -230,14 +230,12 @@ namespace ObbeTix
                     int nReadBufferSize = com_port.ReadBufferSize;
                     try
                     {
-                        // Read blocks until data arrives or the port is closed. Closing the port
-                        // from the UI thread raises the IOException caught below, which ends the
-                        // thread.
+                        // Read waits at most ReadTimeout for data. The TimeoutException caught
+                        // below goes round the loop, so the thread ends once _keepReading is false.
                         int bytesRead = com_port.Read(buffer, 0, nReadBufferSize);
-                        // The bytes are decoded to text and then re-encoded as hex by Encode. The
-                        // hex therefore shows the codes of the decoded characters, not the raw
-                        // bytes.
-                        strTemp = System.Text.Encoding.UTF7.GetString(buffer, 0, bytesRead);//编码
+                        // The bytes are decoded one char per byte and then re-encoded as hex by
+                        // Encode, so the hex shows the raw bytes.
+                        strTemp = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(buffer, 0, bytesRead);//编码
                         if (bytesRead != 0)
                         {
                             // The 50 ms wait gives the rest of a reply time to reach the driver
@@ -305,6 +303,9 @@ namespace ObbeTix
                     {
                         return;
                     }
+                    catch (TimeoutException)//超时，再读
+                    {
+                    }
                 }
                 else
                 {
@@ -343,6 +344,7 @@ namespace ObbeTix
                 com_port.PortName = comboBox_Port.SelectedItem.ToString();//获取端口
                 com_port.DataBits = GetDataBits(comboBox_Data.SelectedItem.ToString());//获取数据位
                 com_port.Parity = GetDataCheck(comboBox_Check.SelectedIndex);//获取校验位
+                com_port.ReadTimeout = 100;//读超时100ms
                 try
                 {
                     com_port.Open();
@@ -380,9 +382,8 @@ namespace ObbeTix
                     button_OpenClosePort.Text = "打开串口";
                     label_PortStatus.Text = "关闭";
                     listBox_Status.Items.Add("状态：关闭串口" + comboBox_Port.SelectedItem.ToString() + "成功！");
-                    // Clearing the flag first and waiting 200 ms lets the reader loop see it
-                    // before Close. Close then ends any Read still blocked, through the
-                    // IOException path.
+                    // Clearing the flag first and waiting 200 ms, longer than ReadTimeout,
+                    // lets the reader loop see it and end before Close.
                     _keepReading = false;
                     Thread.Sleep(200);
                     com_port.Close();//关闭串口

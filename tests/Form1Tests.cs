@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -46,6 +47,38 @@ namespace ObbeTix.Tests
         private void Key(Keys key)
         {
             Raise(Editor, "OnKeyDown", new KeyEventArgs(key));
+        }
+
+        private void Click(string button)
+        {
+            Get<Button>(button).PerformClick();
+        }
+
+        private string LastStatus
+        {
+            get { ListBox status = Get<ListBox>("listBox_Status"); return (string)status.Items[status.Items.Count - 1]; }
+        }
+
+        // the device stand-in's port (stubs/device.sh)
+        private void OpenPort()
+        {
+            Get<ComboBox>("comboBox_Port").SelectedItem = "/dev/ttyS9";
+            Click("button_OpenClosePort");
+        }
+
+        // a click on the row's 发送 cell; returns the reply shown in 返回数据
+        private string Send(int row, string command)
+        {
+            List.Items[row].SubItems[2].Text = command;
+            List.Items[row].SubItems[5].Text = "";
+            List.Items[row].Selected = true;
+            ClickCell(row, 4);
+            for (int i = 0; i < 100 && List.Items[row].SubItems[5].Text == ""; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return List.Items[row].SubItems[5].Text;
         }
 
         [Fact]
@@ -119,6 +152,68 @@ namespace ObbeTix.Tests
             Assert.Equal(new[] { "a", "b", "c" }, new[] { List.Items[297].SubItems[1].Text, List.Items[298].SubItems[1].Text, List.Items[299].SubItems[1].Text });
             Raise(List, "OnColumnClick", new ColumnClickEventArgs(1));
             Assert.Equal(new[] { "c", "b", "a" }, new[] { List.Items[0].SubItems[1].Text, List.Items[1].SubItems[1].Text, List.Items[2].SubItems[1].Text });
+        }
+
+        [Fact]
+        public void OpenAndCloseThePort()
+        {
+            OpenPort();
+            Assert.Equal("状态：打开串口/dev/ttyS9成功！", LastStatus);
+            Assert.Equal("打开", Get<Label>("label_PortStatus").Text);
+            Assert.Equal("关闭串口", Get<Button>("button_OpenClosePort").Text);
+            Assert.False(Get<ComboBox>("comboBox_Baud").Enabled);
+            Thread reader = Get<Thread>("_readThread");
+            Click("button_OpenClosePort");
+            Assert.Equal("状态：关闭串口/dev/ttyS9成功！", LastStatus);
+            Assert.Equal("关闭", Get<Label>("label_PortStatus").Text);
+            Assert.True(Get<ComboBox>("comboBox_Baud").Enabled);
+            Assert.True(reader.Join(1000));
+        }
+
+        [Fact]
+        public void PortErrors()
+        {
+            ComboBox port = Get<ComboBox>("comboBox_Port");
+            port.Items.Clear();
+            Click("button_OpenClosePort");
+            Assert.Equal("状态：没有可用的串口！", LastStatus);
+            port.SelectedIndex = port.Items.Add("/dev/obbetix-none");
+            Click("button_OpenClosePort");
+            Assert.Equal("状态：串口/dev/obbetix-none可能被其它程序占用！", LastStatus);
+            Assert.Equal("关闭", Get<Label>("label_PortStatus").Text);
+        }
+
+        [Fact]
+        public void SendWritesCommandAndCheckByteAndShowsTheReply()
+        {
+            OpenPort();
+            Assert.Equal("5501020300", Send(0, "01 02 03"));
+            Assert.Equal("00", List.Items[0].SubItems[3].Text);
+            Assert.Equal("5501020300", Get<TextBox>("textBox_OutPutData").Text);
+            Assert.EndsWith("ms", List.Items[0].SubItems[6].Text);
+            Get<ComboBox>("comboBox_CheckBeginBit").SelectedIndex = 1;
+            Assert.Equal("5501020301", Send(0, "010203"));
+            Assert.Equal("01", List.Items[0].SubItems[3].Text);
+            Assert.Equal("552B41424340", Send(0, "2B 41 42 43"));
+        }
+
+        [Fact]
+        public void ACommandWithoutAWholeByteIsNotSent()
+        {
+            OpenPort();
+            Assert.Equal("", Send(0, "0"));
+            Assert.Equal("状态：请输入有效命令！", LastStatus);
+            Assert.Equal("", List.Items[0].SubItems[3].Text);
+        }
+
+        [Fact]
+        public void ClosingTheWindowClosesThePortAndEndsTheReader()
+        {
+            OpenPort();
+            Thread reader = Get<Thread>("_readThread");
+            form.Close();
+            Assert.True(reader.Join(1000));
+            Assert.False(((System.IO.Ports.SerialPort)typeof(Form1).GetField("com_port", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).IsOpen);
         }
     }
 }
