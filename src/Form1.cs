@@ -629,7 +629,7 @@ namespace ObbeTix
                 {
                     // Trim removes only the final line break, because every line is quoted. The
                     // loader stops on a null line anyway.
-                    System.IO.File.WriteAllText(sfd.FileName, tmp.Trim(), System.Text.Encoding.Default);
+                    System.IO.File.WriteAllText(sfd.FileName, tmp.Trim(), System.Text.Encoding.GetEncoding("GB2312"));
                     listBox_Status.Items.Add("状态：保存命令文件" + sfd.FileName + "成功！");
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -79,6 +80,32 @@ namespace ObbeTix.Tests
                 Thread.Sleep(20);
             }
             return List.Items[row].SubItems[5].Text;
+        }
+
+        // answers the next file dialog (Mono's own form): the file name, then its accept button
+        private void Answer(string path)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms)
+                {
+                    if (dialog == form)
+                        continue;
+                    timer.Stop();
+                    foreach (Control c in dialog.Controls)
+                        if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                            c.Text = path;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                    break;
+                }
+            };
+            timer.Start();
+        }
+
+        private static string TempFile()
+        {
+            return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ini");
         }
 
         [Fact]
@@ -214,6 +241,73 @@ namespace ObbeTix.Tests
             form.Close();
             Assert.True(reader.Join(1000));
             Assert.False(((System.IO.Ports.SerialPort)typeof(Form1).GetField("com_port", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).IsOpen);
+        }
+
+        [Fact]
+        public void CommandFileIsSavedAndOpenedBack()
+        {
+            List.Items[0].SubItems[1].Text = "读卡";
+            List.Items[0].SubItems[2].Text = "01 02 03";
+            List.Items[0].SubItems[3].Text = "00";
+            List.Items[299].SubItems[2].Text = "AA";
+            string path = TempFile();
+            Answer(path);
+            Click("button_SaveCMDFile");
+            // GB2312, as the file that 打开命令文件 reads
+            string[] lines = System.Text.Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(path)).Split(new[] { "\r\n" }, StringSplitOptions.None);
+            Assert.Equal(900, lines.Length);
+            Assert.Equal(new[] { "\"读卡\"", "\"01 02 03\"", "\"00\"", "\"\"" }, new[] { lines[0], lines[1], lines[2], lines[3] });
+
+            Click("button_EmptyCMD");
+            Assert.Equal("状态：清空命令成功！", LastStatus);
+            Assert.Equal("", List.Items[0].SubItems[1].Text + List.Items[0].SubItems[2].Text + List.Items[0].SubItems[3].Text);
+            Answer(path);
+            Click("button_OpenCMDFile");
+            Assert.Equal("状态：打开命令文件" + path + "成功！", LastStatus);
+            Assert.Equal("读卡", List.Items[0].SubItems[1].Text);
+            Assert.Equal("01 02 03", List.Items[0].SubItems[2].Text);
+            Assert.Equal("00", List.Items[0].SubItems[3].Text);
+            Assert.Equal("AA", List.Items[299].SubItems[2].Text);
+
+            // blank lines between the quoted lines do not shift the steps
+            File.WriteAllText(path, "\"写卡\"\r\n\r\n\"0A\"\r\n\"0A\"\r\n\r\n\"x\"", System.Text.Encoding.GetEncoding("GB2312"));
+            Answer(path);
+            Click("button_OpenCMDFile");
+            Assert.Equal("写卡", List.Items[0].SubItems[1].Text);
+            Assert.Equal("0A", List.Items[0].SubItems[3].Text);
+            Assert.Equal("x", List.Items[1].SubItems[1].Text);
+        }
+
+        [Fact]
+        public void ResultsFileHasSixLinesAStep()
+        {
+            List.Items[1].SubItems[1].Text = "读卡";
+            List.Items[1].SubItems[2].Text = "01 02 03";
+            List.Items[1].SubItems[3].Text = "00";
+            List.Items[1].SubItems[5].Text = "5501020300";
+            List.Items[1].SubItems[6].Text = "12ms";
+            string path = TempFile();
+            Answer(path);
+            Click("button_SaveOutputFile");
+            string[] lines = File.ReadAllLines(path);
+            Assert.Equal(1800, lines.Length);
+            Assert.Equal(new[] { "\"命令名称：读卡\"", "\"命令（没有校验位）：01 02 03\"", "\"校验位：00\"", "\"输出：5501020300\"", "\"总耗时：12ms\"", "\"---------------------------------------------------\"" },
+                new[] { lines[6], lines[7], lines[8], lines[9], lines[10], lines[11] });
+        }
+
+        [Fact]
+        public void ClearRepliesAndStatus()
+        {
+            List.Items[2].SubItems[2].Text = "01";
+            List.Items[2].SubItems[5].Text = "5501";
+            List.Items[2].SubItems[6].Text = "3ms";
+            Get<TextBox>("textBox_OutPutData").Text = "5501";
+            Click("button_EmptyOutputData");
+            Assert.Equal("状态：清空输出成功！", LastStatus);
+            Assert.Equal("", List.Items[2].SubItems[5].Text + List.Items[2].SubItems[6].Text + Get<TextBox>("textBox_OutPutData").Text);
+            Assert.Equal("01", List.Items[2].SubItems[2].Text);
+            Click("button_EmptyStatus");
+            Assert.Empty(Get<ListBox>("listBox_Status").Items);
         }
     }
 }
