@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -103,6 +104,17 @@ namespace ObbeTix.Tests
             timer.Start();
         }
 
+        private void SetCells(int row, int column, params string[] texts)
+        {
+            for (int i = 0; i < texts.Length; i++)
+                List.Items[row].SubItems[column + i].Text = texts[i];
+        }
+
+        private System.Collections.Generic.IEnumerable<string> Names()
+        {
+            return List.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text);
+        }
+
         private static string TempFile()
         {
             return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ini");
@@ -172,13 +184,13 @@ namespace ObbeTix.Tests
         [Fact]
         public void HeaderClickSortsAndSecondClickReverses()
         {
-            List.Items[7].SubItems[1].Text = "b";
-            List.Items[3].SubItems[1].Text = "a";
-            List.Items[5].SubItems[1].Text = "c";
+            SetCells(7, 1, "b");
+            SetCells(3, 1, "a");
+            SetCells(5, 1, "c");
             Raise(List, "OnColumnClick", new ColumnClickEventArgs(1));
-            Assert.Equal(new[] { "a", "b", "c" }, new[] { List.Items[297].SubItems[1].Text, List.Items[298].SubItems[1].Text, List.Items[299].SubItems[1].Text });
+            Assert.Equal(new[] { "a", "b", "c" }, Names().Skip(297));
             Raise(List, "OnColumnClick", new ColumnClickEventArgs(1));
-            Assert.Equal(new[] { "c", "b", "a" }, new[] { List.Items[0].SubItems[1].Text, List.Items[1].SubItems[1].Text, List.Items[2].SubItems[1].Text });
+            Assert.Equal(new[] { "c", "b", "a" }, Names().Take(3));
         }
 
         [Fact]
@@ -246,17 +258,15 @@ namespace ObbeTix.Tests
         [Fact]
         public void CommandFileIsSavedAndOpenedBack()
         {
-            List.Items[0].SubItems[1].Text = "读卡";
-            List.Items[0].SubItems[2].Text = "01 02 03";
-            List.Items[0].SubItems[3].Text = "00";
-            List.Items[299].SubItems[2].Text = "AA";
+            SetCells(0, 1, "读卡", "01 02 03", "00");
+            SetCells(299, 2, "AA");
             string path = TempFile();
             Answer(path);
             Click("button_SaveCMDFile");
             // GB2312, as the file that 打开命令文件 reads
             string[] lines = System.Text.Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(path)).Split(new[] { "\r\n" }, StringSplitOptions.None);
             Assert.Equal(900, lines.Length);
-            Assert.Equal(new[] { "\"读卡\"", "\"01 02 03\"", "\"00\"", "\"\"" }, new[] { lines[0], lines[1], lines[2], lines[3] });
+            Assert.Equal(new[] { "\"读卡\"", "\"01 02 03\"", "\"00\"", "\"\"" }, lines.Take(4));
 
             Click("button_EmptyCMD");
             Assert.Equal("状态：清空命令成功！", LastStatus);
@@ -281,26 +291,20 @@ namespace ObbeTix.Tests
         [Fact]
         public void ResultsFileHasSixLinesAStep()
         {
-            List.Items[1].SubItems[1].Text = "读卡";
-            List.Items[1].SubItems[2].Text = "01 02 03";
-            List.Items[1].SubItems[3].Text = "00";
-            List.Items[1].SubItems[5].Text = "5501020300";
-            List.Items[1].SubItems[6].Text = "12ms";
+            SetCells(1, 1, "读卡", "01 02 03", "00", "发送", "5501020300", "12ms");
             string path = TempFile();
             Answer(path);
             Click("button_SaveOutputFile");
             string[] lines = File.ReadAllLines(path);
             Assert.Equal(1800, lines.Length);
-            Assert.Equal(new[] { "\"命令名称：读卡\"", "\"命令（没有校验位）：01 02 03\"", "\"校验位：00\"", "\"输出：5501020300\"", "\"总耗时：12ms\"", "\"---------------------------------------------------\"" },
-                new[] { lines[6], lines[7], lines[8], lines[9], lines[10], lines[11] });
+            Assert.Equal(new[] { "\"命令名称：读卡\"", "\"命令（没有校验位）：01 02 03\"", "\"校验位：00\"", "\"输出：5501020300\"", "\"总耗时：12ms\"", "\"---------------------------------------------------\"" }, lines.Skip(6).Take(6));
         }
 
         [Fact]
         public void ClearRepliesAndStatus()
         {
-            List.Items[2].SubItems[2].Text = "01";
-            List.Items[2].SubItems[5].Text = "5501";
-            List.Items[2].SubItems[6].Text = "3ms";
+            SetCells(2, 2, "01");
+            SetCells(2, 5, "5501", "3ms");
             Get<TextBox>("textBox_OutPutData").Text = "5501";
             Click("button_EmptyOutputData");
             Assert.Equal("状态：清空输出成功！", LastStatus);
