@@ -303,6 +303,10 @@ namespace ObbeTix
                     {
                         return;
                     }
+                    catch (InvalidOperationException)//串口或窗口已关闭，退出
+                    {
+                        return;
+                    }
                     catch (TimeoutException)//超时，再读
                     {
                     }
@@ -537,7 +541,7 @@ namespace ObbeTix
         private void button_OpenCMDFile_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.InitialDirectory = System.Environment.CommandLine;
+            openFileDialog1.InitialDirectory = Application.StartupPath;
             openFileDialog1.Filter = "文本文件|*.*|C#文件|*.cs|所有文件|*.*";
             openFileDialog1.RestoreDirectory = true;
             openFileDialog1.FilterIndex = 1;
@@ -567,19 +571,19 @@ namespace ObbeTix
                     }
                     if (nLineIndex % 3 == 0)
                     {
-                        if (line!=string.Empty)
+                        if (line.Length > 1)
                         {                             
                             int length = line.Length;
                             // The first and last characters are removed as the surrounding quotes.
                             // The line is assumed to be quoted, as written by
-                            // button_SaveCMDFile_Click.
+                            // button_SaveCMDFile_Click; a line of one character is kept as it is.
                             line = line.Substring(1, length - 2);
                         }
                         listViewEx1.Items[nColumn].SubItems[1].Text = line;//strEncode
                     }
                     else if (nLineIndex % 3 == 1)
                     {
-                        if (line!=string.Empty)
+                        if (line.Length > 1)
                         {
                             int length = line.Length;
                             line = line.Substring(1, length - 2);                     
@@ -588,7 +592,7 @@ namespace ObbeTix
                     }
                     else if (nLineIndex % 3 == 2)
                     {
-                        if (line != string.Empty)
+                        if (line.Length > 1)
                         {
                             int length = line.Length;
                             line = line.Substring(1, length - 2);
@@ -612,7 +616,7 @@ namespace ObbeTix
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.FileName = "测试.ini";
             sfd.Filter = "所有文件|*.*|文本文件|*.txt";
-            sfd.InitialDirectory = System.Environment.CommandLine;
+            sfd.InitialDirectory = Application.StartupPath;
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 int i;
@@ -645,7 +649,7 @@ namespace ObbeTix
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.FileName = "输出结果.ini";
             sfd.Filter = "文本文件|*.txt|所有文件|*.*";
-            sfd.InitialDirectory = System.Environment.CommandLine;
+            sfd.InitialDirectory = Application.StartupPath;
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 int i;
