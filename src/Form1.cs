@@ -48,10 +48,10 @@ namespace ObbeTix
                 listViewEx1.StartEditing(Editors[e.SubItem], e.Item, e.SubItem);
             else if (e.SubItem == 4)
             {
-                // A send is only attempted while the port is open. The command text is read from
-                // column 2 of the selected row, and that row is also where the check byte, reply
-                // and time are written later.
-                if (com_port.IsOpen)//打开串口后才写数据
+                // A send is only attempted while the port is open and a row is selected. The command
+                // text is read from column 2 of the selected row, and that row is also where the
+                // check byte, reply and time are written later.
+                if (com_port.IsOpen && listViewEx1.SelectedItems.Count > 0)//打开串口后才写数据
                 {
                     strSend = listViewEx1.SelectedItems[0].SubItems[2].Text.Trim();
                     if (strSend!=string.Empty)
@@ -92,12 +92,17 @@ namespace ObbeTix
             {
                 String tmpStr ="";
 
-                // strCmd holds 100 bytes and one slot is kept for the check byte, so a command can
-                // carry at most 99 bytes. A character that is not hex makes Convert.ToByte throw.
+                // strCmd holds the command bytes and one more slot for the check byte. A pair that
+                // is not hex ends the send with the same status as an empty command.
+                strCmd = new byte[i + 1];
                 for (i = 0; i < stmp.Length / 2; i++)
                 {
                     tmpStr = stmp.Substring(2 * i, 2);
-                    strCmd[i] = Convert.ToByte(tmpStr, 16);//16进制转换
+                    if (!byte.TryParse(tmpStr, System.Globalization.NumberStyles.AllowHexSpecifier, null, out strCmd[i]))//16进制转换
+                    {
+                        listBox_Status.Items.Add("状态：请输入有效命令！");
+                        return;
+                    }
                     // Bytes at indexes up to the chosen start index only overwrite bCheck. The
                     // check byte is therefore the XOR of the bytes from the start index to the
                     // end. For "01 02 03" with start 0 it is 01^02^03 = 00. With start 1 it is
@@ -177,7 +182,12 @@ namespace ObbeTix
             else
             {
                 // The reply goes to whichever row is selected when it arrives, which need not be
-                // the row that sent the command.
+                // the row that sent the command. With no row selected it shows in 输出数据 alone.
+                if (listViewEx1.SelectedItems.Count == 0)
+                {
+                    textBox_OutPutData.Text = text;//返回数据
+                    return;
+                }
                 textBox_OutPutData.Text = listViewEx1.SelectedItems[0].SubItems[5].Text = text;//返回数据 
                 //time of exit
                 dEndTime = System.DateTime.Now;
@@ -344,10 +354,11 @@ namespace ObbeTix
                     listBox_Status.Items.Add("状态：没有可用的串口！");
                     return;
                 }
-                com_port.BaudRate = GetBauRate(comboBox_Baud.SelectedItem.ToString());//获取波特率
+                com_port.BaudRate = GetBauRate(comboBox_Baud.Text);//获取波特率
                 com_port.PortName = comboBox_Port.SelectedItem.ToString();//获取端口
-                com_port.DataBits = GetDataBits(comboBox_Data.SelectedItem.ToString());//获取数据位
+                com_port.DataBits = GetDataBits(comboBox_Data.Text);//获取数据位
                 com_port.Parity = GetDataCheck(comboBox_Check.SelectedIndex);//获取校验位
+                com_port.StopBits = GetDataStop(comboBox_StopBit.SelectedIndex);//获取停止位
                 com_port.ReadTimeout = 100;//读超时100ms
                 try
                 {
@@ -493,12 +504,12 @@ namespace ObbeTix
         //***********************************************************//
         protected  System.IO.Ports.StopBits GetDataStop(int nSelectedItem)
         {
-            // The cases follow the item order of comboBox_StopBit: NONE, 1, 1.5, 2. Any other
-            // index maps to None.
+            // The cases follow the item order of comboBox_StopBit: NONE, 1, 1.5, 2. SerialPort
+            // refuses StopBits.None, so NONE and any other index give One, the port's default.
             switch (nSelectedItem)
             {
                 case 0:
-                    return System.IO.Ports.StopBits.None;
+                    return System.IO.Ports.StopBits.One;
                 case 1:
                     return System.IO.Ports.StopBits.One;
                 case 2:
@@ -506,7 +517,7 @@ namespace ObbeTix
                 case 3:
                     return System.IO.Ports.StopBits.Two;
                 default:
-                    return System.IO.Ports.StopBits.None;
+                    return System.IO.Ports.StopBits.One;
             }
         }
 		

@@ -32,6 +32,8 @@ namespace ObbeTix.Tests
 
         private ListViewEx List { get { return Get<ListViewEx>("listViewEx1"); } }
         private TextBox Editor { get { return Get<TextBox>("textBoxComment"); } }
+        private TextBox Output { get { return Get<TextBox>("textBox_OutPutData"); } }
+        private static System.IO.Ports.SerialPort Port { get { return (System.IO.Ports.SerialPort)typeof(Form1).GetField("com_port", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); } }
 
         private static void Raise(Control control, string method, EventArgs e)
         {
@@ -68,19 +70,20 @@ namespace ObbeTix.Tests
             Click("button_OpenClosePort");
         }
 
-        // a click on the row's 发送 cell; returns the reply shown in 返回数据
-        private string Send(int row, string command)
+        // a click on the row's 发送 cell (then, if asked, the row is deselected); returns the reply shown in 输出数据
+        private string Send(int row, string command, bool deselect = false)
         {
             List.Items[row].SubItems[2].Text = command;
-            List.Items[row].SubItems[5].Text = "";
+            List.Items[row].SubItems[5].Text = Output.Text = "";
             List.Items[row].Selected = true;
             ClickCell(row, 4);
-            for (int i = 0; i < 100 && List.Items[row].SubItems[5].Text == ""; i++)
+            List.Items[row].Selected = !deselect;
+            for (int i = 0; i < 100 && Output.Text == ""; i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            return List.Items[row].SubItems[5].Text;
+            return Output.Text;
         }
 
         // answers the next file dialog (Mono's own form): the file name, then its accept button
@@ -196,8 +199,12 @@ namespace ObbeTix.Tests
         [Fact]
         public void OpenAndCloseThePort()
         {
+            Get<ComboBox>("comboBox_StopBit").SelectedIndex = 3;
+            Get<ComboBox>("comboBox_Baud").Text = "230400";
             OpenPort();
             Assert.Equal("状态：打开串口/dev/ttyS9成功！", LastStatus);
+            Assert.Equal(System.IO.Ports.StopBits.Two, Port.StopBits);
+            Assert.Equal(230400, Port.BaudRate);
             Assert.Equal("打开", Get<Label>("label_PortStatus").Text);
             Assert.Equal("关闭串口", Get<Button>("button_OpenClosePort").Text);
             Assert.False(Get<ComboBox>("comboBox_Baud").Enabled);
@@ -228,12 +235,17 @@ namespace ObbeTix.Tests
             OpenPort();
             Assert.Equal("5501020300", Send(0, "01 02 03"));
             Assert.Equal("00", List.Items[0].SubItems[3].Text);
-            Assert.Equal("5501020300", Get<TextBox>("textBox_OutPutData").Text);
+            Assert.Equal("5501020300", List.Items[0].SubItems[5].Text);
             Assert.EndsWith("ms", List.Items[0].SubItems[6].Text);
             Get<ComboBox>("comboBox_CheckBeginBit").SelectedIndex = 1;
             Assert.Equal("5501020301", Send(0, "010203"));
             Assert.Equal("01", List.Items[0].SubItems[3].Text);
-            Assert.Equal("552B41424340", Send(0, "2B 41 42 43"));
+            Assert.Equal("552B4142C3C0", Send(0, "2B 41 42 C3"));
+            string bytes = string.Concat(Enumerable.Repeat("01", 100));
+            Assert.Equal("55" + bytes + "01", Send(0, bytes));
+            // a reply that comes while no row is selected shows in 输出数据 alone
+            Assert.Equal("550404", Send(0, "04", true));
+            Assert.Equal("", List.Items[0].SubItems[5].Text);
         }
 
         [Fact]
@@ -243,6 +255,13 @@ namespace ObbeTix.Tests
             Assert.Equal("", Send(0, "0"));
             Assert.Equal("状态：请输入有效命令！", LastStatus);
             Assert.Equal("", List.Items[0].SubItems[3].Text);
+            Get<ListBox>("listBox_Status").Items.Clear();
+            Assert.Equal("", Send(0, "0G"));
+            Assert.Equal("状态：请输入有效命令！", LastStatus);
+            // a click on 发送 with no row selected
+            List.Items[0].Selected = false;
+            ClickCell(0, 4);
+            Assert.Single(Get<ListBox>("listBox_Status").Items);
         }
 
         [Fact]
@@ -252,7 +271,7 @@ namespace ObbeTix.Tests
             Thread reader = Get<Thread>("_readThread");
             form.Close();
             Assert.True(reader.Join(1000));
-            Assert.False(((System.IO.Ports.SerialPort)typeof(Form1).GetField("com_port", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).IsOpen);
+            Assert.False(Port.IsOpen);
         }
 
         [Fact]
