@@ -16,7 +16,7 @@ namespace ObbeTix
         private bool _keepReading = false;//设定标志来控制是否继续读串口数据
         private DateTime dBegTime;
         private DateTime dEndTime;
-        private string strRecive = string.Empty;
+        private string strReceive = string.Empty;
         private string[] strCMDLine = new string[nAllLine];
         private byte[] strCmd = new byte[100];
 
@@ -25,7 +25,7 @@ namespace ObbeTix
         public Form1()
         {
             InitializeComponent();
-            InitialzePortsItems();
+            InitializePortsItems();
             listViewEx1.SubItemClicked += new SubItemEventHandler(listViewEx1_SubItemClicked);
             listViewEx1.SubItemEndEditing += new SubItemEndEditingEventHandler(listViewEx1_SubItemEndEditing);
         }
@@ -56,18 +56,18 @@ namespace ObbeTix
                     strSend = listViewEx1.SelectedItems[0].SubItems[2].Text.Trim();
                     if (strSend!=string.Empty)
                     {
-                        WtitePort(strSend);//写数据
+                        WritePort(strSend);//写数据
                     }
                 }
             }
         }
         //***********************************************************//
-        // Name:       WtitePort(string strSend)
+        // Name:       WritePort(string strSend)
         // Purpose:    写数据
         // Parameter:  写串口的数据
         // Remarks:    
         //***********************************************************//
-        protected void WtitePort(string strSend)
+        protected void WritePort(string strSend)
         {
             int i;
             string stmp=string.Empty;
@@ -227,7 +227,7 @@ namespace ObbeTix
         {
             string strTemp;
             int nPos = 0;
-            strRecive = "";
+            strReceive = "";
             DateTime begintime = System.DateTime.Now;
             TimeSpan ts = new TimeSpan(); ;
             while (_keepReading)
@@ -263,24 +263,24 @@ namespace ObbeTix
                             {
                                 if (strTemp != "55")//没有接收到帧头
                                 {
-                                    strRecive += strTemp;
+                                    strReceive += strTemp;
                                     nPos = 2;
                                 }
                                 else//接收到帧头
                                 {
-                                    strRecive = strTemp;
+                                    strReceive = strTemp;
                                 }
                             }
                             else if (nPos == 2)
                             {
                                 if (strTemp != "55")//没有接收到帧头
                                 {
-                                    strRecive += strTemp;
-                                    SetText(strRecive);
+                                    strReceive += strTemp;
+                                    SetText(strReceive);
                                 }
                                 else//接收到帧头
                                 {
-                                    strRecive = strTemp;
+                                    strReceive = strTemp;
                                     nPos = 1;
                                 }
                             }
@@ -288,16 +288,16 @@ namespace ObbeTix
                             {
                                 if (strTemp != "55")//没有接收到帧头
                                 {
-                                    strRecive += strTemp;
-                                    SetText(strRecive);
+                                    strReceive += strTemp;
+                                    SetText(strReceive);
                                     // Clearing the buffer and the counter here makes the next read
                                     // start a new reply.
-                                    strRecive = "";
+                                    strReceive = "";
                                     nPos = 0;
                                 }
                                 else//接收到帧头
                                 {
-                                    strRecive = strTemp;
+                                    strReceive = strTemp;
                                     nPos = 1;
 
                                 }
@@ -305,7 +305,7 @@ namespace ObbeTix
                             else 
                             {
                                 nPos = 0;
-                                strRecive = "";                            
+                                strReceive = "";                            
                             } 
                         }
                     }
@@ -354,7 +354,7 @@ namespace ObbeTix
                     listBox_Status.Items.Add("状态：没有可用的串口！");
                     return;
                 }
-                com_port.BaudRate = GetBauRate(comboBox_Baud.Text);//获取波特率
+                com_port.BaudRate = GetBaudRate(comboBox_Baud.Text);//获取波特率
                 com_port.PortName = comboBox_Port.SelectedItem.ToString();//获取端口
                 com_port.DataBits = GetDataBits(comboBox_Data.Text);//获取数据位
                 com_port.Parity = GetDataCheck(comboBox_Check.SelectedIndex);//获取校验位
@@ -406,12 +406,12 @@ namespace ObbeTix
             }
         }
         //***********************************************************//
-        // Name:       void InitialzePortsItems()
+        // Name:       void InitializePortsItems()
         // Purpose:    初始化所有控件
         // Parameter:  无
         // Remarks:    
         //***********************************************************//
-        private void InitialzePortsItems()         
+        private void InitializePortsItems()         
         {
             if (comboBox_Port.Items.Count > 0)
                 comboBox_Port.Items.Clear();
@@ -477,14 +477,14 @@ namespace ObbeTix
             comboBox_CheckBeginBit.SelectedIndex = 0;//"第0位"
         }
         //***********************************************************//
-        // Name:       int GetBauRate(string strBauRate)
+        // Name:       int GetBaudRate(string strBaudRate)
         // Purpose:    获取波特率
         // Parameter:  无
         // Remarks:    
         //***********************************************************//
-        protected int GetBauRate(string strBauRate)
+        protected int GetBaudRate(string strBaudRate)
         {
-            return Convert.ToInt32(strBauRate);
+            return Convert.ToInt32(strBaudRate);
         }
         //***********************************************************//
         // Name:       int GetDataBits(string strDataBits)
