@@ -18,7 +18,7 @@ namespace ObbeTix
         private DateTime dEndTime;
         private string strReceive = string.Empty;
         private string[] strCMDLine = new string[nAllLine];
-        private byte[] strCmd = new byte[100];
+        private byte[] byteCmd = new byte[100];
 
         private delegate void SetTextCallback(string text);
 
@@ -92,13 +92,13 @@ namespace ObbeTix
             {
                 String tmpStr ="";
 
-                // strCmd holds the command bytes and one more slot for the check byte. A pair that
+                // byteCmd holds the command bytes and one more slot for the check byte. A pair that
                 // is not hex ends the send with the same status as an empty command.
-                strCmd = new byte[i + 1];
+                byteCmd = new byte[i + 1];
                 for (i = 0; i < stmp.Length / 2; i++)
                 {
                     tmpStr = stmp.Substring(2 * i, 2);
-                    if (!byte.TryParse(tmpStr, System.Globalization.NumberStyles.AllowHexSpecifier, null, out strCmd[i]))//16进制转换
+                    if (!byte.TryParse(tmpStr, System.Globalization.NumberStyles.AllowHexSpecifier, null, out byteCmd[i]))//16进制转换
                     {
                         listBox_Status.Items.Add("状态：请输入有效命令！");
                         return;
@@ -110,16 +110,16 @@ namespace ObbeTix
                     // simply the last byte.
                     if (comboBox_CheckBeginBit.SelectedIndex >= i)
                     {
-                        bCheck = strCmd[i];
+                        bCheck = byteCmd[i];
                     }
                     else
                     {
-                        bCheck ^= strCmd[i];
+                        bCheck ^= byteCmd[i];
                     }
                 }
                 // The check byte goes right after the command bytes. i then counts command bytes
                 // plus the check byte, and that is the length written to the port.
-                strCmd[i] = bCheck;
+                byteCmd[i] = bCheck;
                 i++;
                 // ToString("X") gives no leading zero. The lines below pad it so column 3 always
                 // shows two characters, e.g. 0x0A shows "0A" and 0 shows "00".
@@ -139,7 +139,7 @@ namespace ObbeTix
                     
                 if (i > 0 && com_port.IsOpen)
                 {
-                    com_port.Write(strCmd, 0, i);
+                    com_port.Write(byteCmd, 0, i);
                     // The start time is taken after Write returns, so the elapsed time shown later
                     // excludes the time spent writing.
                     dBegTime = System.DateTime.Now;
@@ -561,7 +561,7 @@ namespace ObbeTix
                 StreamReader sr = new StreamReader(openFileDialog1.FileName, System.Text.Encoding.GetEncoding("GB2312"));
                 string line = "";
                 int nLineIndex = 0;
-                int nColumn = 0; 
+                int nRow = 0; 
                 // The file holds three quoted lines per row: name, command and check byte. 300
                 // rows allow at most 900 lines.
                 while (line != null && (nLineIndex < (nAllLine * 3)))
@@ -573,7 +573,7 @@ namespace ObbeTix
                     {
                         continue;
                     }
-                    nColumn = nLineIndex / 3;
+                    nRow = nLineIndex / 3;
                     // A saved empty cell is the two-character line "". It is turned into an empty
                     // string so the quote stripping below is skipped.
                     if (line == "\"\"")
@@ -590,7 +590,7 @@ namespace ObbeTix
                             // button_SaveCMDFile_Click; a line of one character is kept as it is.
                             line = line.Substring(1, length - 2);
                         }
-                        listViewEx1.Items[nColumn].SubItems[1].Text = line;//strEncode
+                        listViewEx1.Items[nRow].SubItems[1].Text = line;//strEncode
                     }
                     else if (nLineIndex % 3 == 1)
                     {
@@ -599,7 +599,7 @@ namespace ObbeTix
                             int length = line.Length;
                             line = line.Substring(1, length - 2);                     
                         }
-                        listViewEx1.Items[nColumn].SubItems[2].Text = line;//strDec                  
+                        listViewEx1.Items[nRow].SubItems[2].Text = line;//strDec                  
                     }
                     else if (nLineIndex % 3 == 2)
                     {
@@ -608,7 +608,7 @@ namespace ObbeTix
                             int length = line.Length;
                             line = line.Substring(1, length - 2);
                         }
-                        listViewEx1.Items[nColumn].SubItems[3].Text = line;//strDec 
+                        listViewEx1.Items[nRow].SubItems[3].Text = line;//strDec 
                     }
                     nLineIndex++;
                 }
