@@ -192,7 +192,6 @@ namespace ObbeTix
                 //time of exit
                 dEndTime = System.DateTime.Now;
                 TimeSpan ts = dEndTime - dBegTime;
-                double d1 = 0d;
                 // 50 ms is subtracted because ReadPort sleeps 50 ms after the first bytes of a
                 // reply arrive. For example, 73 ms measured is shown as "23ms".
                 listViewEx1.SelectedItems[0].SubItems[6].Text =(ts.TotalMilliseconds-50).ToString()+"ms";//用时
@@ -228,8 +227,6 @@ namespace ObbeTix
             string strTemp;
             int nPos = 0;
             strReceive = "";
-            DateTime begintime = System.DateTime.Now;
-            TimeSpan ts = new TimeSpan(); ;
             while (_keepReading)
             {
                 if (com_port.IsOpen == true)
@@ -415,10 +412,7 @@ namespace ObbeTix
         {
             if (comboBox_Port.Items.Count > 0)
                 comboBox_Port.Items.Clear();
-            String[] list = new string[256];
-            // GetPortNames returns a new array, so the 256-slot array allocated above is never
-            // used.
-            list = SerialPort.GetPortNames();
+            String[] list = SerialPort.GetPortNames();
             foreach (object value in list)
             {
                 comboBox_Port.Items.Add(value);
@@ -578,7 +572,7 @@ namespace ObbeTix
                     // string so the quote stripping below is skipped.
                     if (line == "\"\"")
                     {
-                        line = string.Empty; ;
+                        line = string.Empty;
                     }
                     if (nLineIndex % 3 == 0)
                     {
@@ -744,8 +738,7 @@ namespace ObbeTix
         {
             listViewEx1.Columns.Add("步骤", 40, HorizontalAlignment.Left);
             listViewEx1.Columns.Add("命令", 100, HorizontalAlignment.Left);
-            // nAllLine (300) is also used here as the pixel width of the command column.
-            listViewEx1.Columns.Add("发送数据(未校验)", nAllLine, HorizontalAlignment.Left);
+            listViewEx1.Columns.Add("发送数据(未校验)", 300, HorizontalAlignment.Left);
             listViewEx1.Columns.Add("校验", 50, HorizontalAlignment.Left);
             listViewEx1.Columns.Add("发送按钮", 70, HorizontalAlignment.Center);
             listViewEx1.Columns.Add("返回数据", 260, HorizontalAlignment.Left);
